@@ -90,7 +90,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia {
 		internal void DisplayHelp() {
 			// File types not matched here pass -1 as the topic.
 			int helpTopic = -1;
-			if(mLegacyFileType == LegacyFileType.SpreadsheetML_XML) {
+			if(mLegacyFileType == LegacyFileType.CSV) {
 				helpTopic = 2826;
 			} else if (mLegacyFileType == LegacyFileType.Excel) {
 				helpTopic = 2827;
@@ -226,24 +226,24 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia {
 			mPluginSpecificOptions.SetValBoolean("MapColumnsUsingFirstRow", 0, FirstRowSpecifiesStepProperty.Checked);
 			mPluginSpecificOptions.SetValString("ColumnMapping", 0, StepPropertyMapTextBox.Text);
 
-			// Excel and SpreadsheetML files always store DecimalPoint as 2 or 3, overwriting
+			// Excel and CSV files always store DecimalPoint as 2 or 3, overwriting
 			// whatever the hidden combo box held; only TXT files keep the user's choice. With the
 			// four items, 2 is the second entry and 3 the third.
 			if(mLegacyFileType == LegacyFileType.Excel) {
 				mPluginSpecificOptions.SetValNumber("DecimalPoint", 0, 2);
-			} else if(mLegacyFileType == LegacyFileType.SpreadsheetML_XML) {
+			} else if(mLegacyFileType == LegacyFileType.CSV) {
 				mPluginSpecificOptions.SetValNumber("DecimalPoint", 0, 3);
 			}
 		}
 
 		/// <summary>
-		/// For spreadsheet types the decimal point row is removed by sliding every control up by
+		/// For CSV and Excel the decimal point row is removed by sliding every control up by
 		/// the gap between the combo box and the start marker box, then shrinking the form by the
 		/// same amount. With the designer layout the offset is 58 - 16 = 42, so the decimal label
 		/// and combo box move above the client area and are no longer visible.
 		/// </summary>
 		void HideDecimalPointIfNecessary() {
-			if(mLegacyFileType == LegacyFileType.SpreadsheetML_XML || mLegacyFileType == LegacyFileType.Excel) {
+			if(mLegacyFileType == LegacyFileType.CSV || mLegacyFileType == LegacyFileType.Excel) {
 				int vertOffset = DecimalPointComboBox.Location.Y;
 				int startMarkerLocation = StartMarkerTextBox.Location.Y;
 

@@ -128,7 +128,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             // In a tool-driven import the file is marked as changed explicitly, so the user is
             // prompted to save.
-            bool shouldMarkAsModifiedManually = propertyLoaderContext.IsUsingTool && propertyLoaderContext.Operation == Operation.eImport;
+            bool shouldMarkAsModifiedManually = propertyLoaderContext.IsUsingTool && propertyLoaderContext.Operation == Operation.ImportSequenceFile;
             if (shouldMarkAsModifiedManually)
             {
                 propertyLoaderContext.TargetSequenceFile.IncChangeCount();
@@ -223,7 +223,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             string fieldDelimiter;
 
             // The Excel legacy type uses commas between fields and every other type uses tabs.
-            if (legacyFileType == LegacyFileType.eLegacyExcelImport)
+            if (legacyFileType == LegacyFileType.Excel)
                 fieldDelimiter = ",";
             else
                 fieldDelimiter = "\t";

@@ -68,6 +68,17 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
         }
 
         /// <summary>
+        /// Wraps the host's main window handle so that it can own a dialog. The caller releases
+        /// the handle afterwards; the window itself belongs to the host.
+        /// </summary>
+        internal static System.Windows.Forms.NativeWindow GetWindowFromHost(int hwnd)
+        {
+            var nativeWindow = new System.Windows.Forms.NativeWindow();
+            nativeWindow.AssignHandle(new IntPtr(hwnd));
+            return nativeWindow;
+        }
+
+        /// <summary>
         /// Only a single group is accepted. It may hold no sequence file attributes, and no
         /// sequence attributes or parameters. Steps must be looked up by name. Any violation throws
         /// InvalidDataException with a localized message. With zero groups the checks pass.
