@@ -223,14 +223,15 @@ namespace NationalInstruments.TestStand.Interop.API
                 foreach (string line in File.ReadAllLines(file).Select(text => text.Trim()))
                 {
                     int equals = line.IndexOf('=');
+                    int first = equals > 0 ? line.IndexOf('"', equals) : -1;
+                    int last = line.LastIndexOf('"');
                     if (line.StartsWith("[") && line.EndsWith("]"))
                     {
                         category = line.Substring(1, line.Length - 2);
                     }
-                    else if (equals > 0 && line.IndexOf('"', equals) < line.LastIndexOf('"'))
+                    else if (first >= 0 && first < last)
                     {
-                        int first = line.IndexOf('"', equals);
-                        mStrings[category + "." + line.Substring(0, equals).Trim()] = line.Substring(first + 1, line.LastIndexOf('"') - first - 1);
+                        mStrings[category + "." + line.Substring(0, equals).Trim()] = line.Substring(first + 1, last - first - 1);
                     }
                 }
             }

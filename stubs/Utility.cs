@@ -45,7 +45,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.IO
     {
         public static bool EqualsIgnoreCase(this string path, string other)
         {
-            return string.Equals(path, other, StringComparison.OrdinalIgnoreCase);
+            return Utility.MiscUtil.StringEqualsIgnoreCase(path, other);
         }
     }
 }
