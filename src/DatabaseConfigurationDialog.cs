@@ -584,6 +584,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
                 //Even when there are elements, just like above, when we do this. 
                 //The SelectedIndexChanged will be fired only when there is an actual change. 
             }
+            RefreshEnabledStatusOfControls();
 
             // This is set after the list is loaded. CheckedChanged fires only when the value
             // actually changes, enabling or disabling the filter group.
@@ -1103,7 +1104,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             // 
             this.mmddyyyyToolStripMenuItem.Name = "mmddyyyyToolStripMenuItem";
             this.mmddyyyyToolStripMenuItem.Size = new System.Drawing.Size(320, 22);
-            this.mmddyyyyToolStripMenuItem.Tag = "mm/dd/yy";
+            this.mmddyyyyToolStripMenuItem.Tag = "mm/dd/yyyy";
             this.mmddyyyyToolStripMenuItem.Text = "03/05/1999 (mm/dd/yyyy)";
             // 
             // tuesdayJune11999DdddMmmmDYyyyToolStripMenuItem

@@ -222,8 +222,8 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
         {
             string fieldDelimiter;
 
-            // The Excel legacy type uses commas between fields and every other type uses tabs.
-            if (legacyFileType == LegacyFileType.Excel)
+            // The CSV and Excel legacy types use commas between fields and TXT uses tabs.
+            if (legacyFileType == LegacyFileType.CSV || legacyFileType == LegacyFileType.Excel)
                 fieldDelimiter = ",";
             else
                 fieldDelimiter = "\t";

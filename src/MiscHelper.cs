@@ -63,8 +63,10 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
         /// </summary>
         internal static System.Drawing.Image GetImageFromTSIconFile(string fileName, Engine engine)
         {
-            var icon = GetIconFromFile(fileName, engine);
-            return icon?.ToBitmap();
+            using(var icon = GetIconFromFile(fileName, engine))
+            {
+                return icon?.ToBitmap();
+            }
         }
 
         /// <summary>
@@ -272,13 +274,13 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
                             if(columnName.Length + typeName.Length > maxColumnNameLen)
                             {
                                 // Shorten the additional string
-                                typeName = typeName.Substring(0, 2);
+                                typeName = typeName.Substring(0, Math.Min(2, typeName.Length));
                             }
                             // Double Check the type name without going over the maxColumnNameLen,
                             if(columnName.Length + typeName.Length > maxColumnNameLen)
                             {
                                 // Shorten the original string
-                                columnName = columnName.Substring(0, maxColumnNameLen - typeName.Length);
+                                columnName = columnName.Substring(0, Math.Max(0, maxColumnNameLen - typeName.Length));
                             }
 
                             columnName += typeName;
@@ -310,20 +312,22 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
         {
             string typeName = "";
 
-            var type = propertyObject.Type.ValueType;
+            var propertyType = propertyObject.Type;
+            var type = propertyType.ValueType;
             if(type == PropertyValueTypes.PropValType_Array)
             {
                 typeName += LegacySourceConstants.ArrayTypeName + "_";
-                type = propertyObject.Type.ElementType.ValueType;
+                propertyType = propertyType.ElementType;
+                type = propertyType.ValueType;
             }
 
             if(type == PropertyValueTypes.PropValType_Number)
             {
-                if(propertyObject.Type.Representation == PropertyRepresentations.PropRepr_Int64Representation)
+                if(propertyType.Representation == PropertyRepresentations.PropRepr_Int64Representation)
                 {
                     typeName += LegacySourceConstants.NumericInt64TypeName;
                 }
-                else if(propertyObject.Type.Representation == PropertyRepresentations.PropRepr_UInt64Representation)
+                else if(propertyType.Representation == PropertyRepresentations.PropRepr_UInt64Representation)
                 {
                     typeName += LegacySourceConstants.NumericUInt64TypeName;
                 }

@@ -547,7 +547,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             string pluginSpecificOptionsSummary = String.Empty;
             // The dialog is created without being shown, only so its summary property can be read,
             // and it is disposed right after.
-            using (FileConfigurationDialog fcd = new FileConfigurationDialog(propertyLoaderContext.SequenceContext, pluginSpecificOptions, LegacyFileType.TXT))
+            using (FileConfigurationDialog fcd = new FileConfigurationDialog(propertyLoaderContext.SequenceContext, pluginSpecificOptions, LegacyFileType.CSV))
             {
                 pluginSpecificOptionsSummary = fcd.PluginSpecificOptionSummary;
             }
@@ -896,7 +896,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             string pluginSpecificOptionsSummary = String.Empty;
             // The dialog exists only long enough to read the summary, and the using block disposes
             // it.
-            using (FileConfigurationDialog fcd = new FileConfigurationDialog(propertyLoaderContext.SequenceContext, pluginSpecificOptions, LegacyFileType.TXT))
+            using (FileConfigurationDialog fcd = new FileConfigurationDialog(propertyLoaderContext.SequenceContext, pluginSpecificOptions, LegacyFileType.Excel))
             {
                 pluginSpecificOptionsSummary = fcd.PluginSpecificOptionSummary;
             }

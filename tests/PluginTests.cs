@@ -151,6 +151,7 @@ public class PluginTests
             Find<CheckBox>(dialog, "UseColFilteringCheckBox").Checked = true;
             Find<Button>(dialog, "NewButton").PerformClick();
             Find<TextBox>(dialog, "ColNameValueTextBox").Text = "\"Voltage\"";
+            ClickMenuItem(dialog, "mmddyyyyToolStripMenuItem");
             Find<Button>(dialog, "NewButton").PerformClick();
             Find<TextBox>(dialog, "ColNameValueTextBox").Text = "\"Current\"";
             Find<Button>(dialog, "FormatButton").PerformClick();
@@ -171,7 +172,18 @@ public class PluginTests
         PropertyObject columns = options.GetPropertyObject("ColumnList", 0);
         var filters = Enumerable.Range(0, columns.GetNumElements()).Select(i => columns.GetPropertyObjectByOffset(i, 0))
                                 .Select(column => column.GetValString("ColumnName", 0) + "|" + column.GetValString("FormatString", 0));
-        Assert.Equal(new[] { "\"Current\"|\"yyyy\"", "\"Voltage\"|\"\"", "\"Voltage\"|\"\"" }, filters);
+        Assert.Equal(new[] { "\"Current\"|\"yyyy\"", "\"Voltage\"|\"mm/dd/yyyy\"", "\"Voltage\"|\"mm/dd/yyyy\"" }, filters);
+
+        bool copyEnabled = false, cutEnabled = false, nameEnabled = false;
+        WhenDialogOpens(dialog =>
+        {
+            copyEnabled = Find<Button>(dialog, "CopyButton").Enabled;
+            cutEnabled = Find<Button>(dialog, "CutButton").Enabled;
+            nameEnabled = Find<TextBox>(dialog, "ColNameValueTextBox").Enabled;
+            Find<Button>(dialog, "FormCancelButton").PerformClick();
+        });
+        plugin.ConfigurePluginSpecificOptions(context, options, Host.NewLoader(context));
+        Assert.True(copyEnabled && cutEnabled && nameEnabled);
     }
 
     [Theory]

@@ -87,6 +87,7 @@ public class RuleTests
 
     [Theory]
     [InlineData(12, true, "MeasuredVo_N|Count_Number|Enabled_B|Limits_C|Limits_Low_N|Samples_A|Samples[0]_N|Units_String")]
+    [InlineData(1, true, "_|_|_|_|_|_|_|_")]
     [InlineData(12, false, "MeasuredVolt|Count|Enabled|Limits|Limits_Low|Samples|Samples[0]|Units")]
     [InlineData(40, true, "MeasuredVoltage_Number|Count_Number|Enabled_Boolean|Limits_Container|Limits_Low_Number|Samples_Array_Number|Samples[0]_Number|Units_String")]
     public void ColumnNamesTakeUnderscoresAndTheTypeSuffixWithinTheMaximum(int maxColumnNameLength, bool appendTypeName, string columnNames)
