@@ -132,13 +132,13 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             // Control texts in the designer are resource keys (for example
             // SQL_SELECT_STATEMENT_LABEL) that are replaced here. ListView column headers are not
             // controls, so they are localized separately below.
-            localizer.LocalizeForm(this, "LEGACY_PL_PLUGIN", true);
+            localizer.LocalizeForm(this, LegacySourceConstants.SectionName, true);
 
             // The language returned through this out parameter is not needed. Each header's own
             // text is used both as the lookup key and as the fallback.
             object modifier = null; // language used for resource string
-            this.ColNameHeader.Text = mEngine.GetResourceString("LEGACY_PL_PLUGIN", this.ColNameHeader.Text, this.ColNameHeader.Text, out modifier);
-            this.ColValueHeader.Text = mEngine.GetResourceString("LEGACY_PL_PLUGIN", this.ColValueHeader.Text, this.ColValueHeader.Text, out modifier);
+            this.ColNameHeader.Text = mEngine.GetResourceString(LegacySourceConstants.SectionName, this.ColNameHeader.Text, this.ColNameHeader.Text, out modifier);
+            this.ColValueHeader.Text = mEngine.GetResourceString(LegacySourceConstants.SectionName, this.ColValueHeader.Text, this.ColValueHeader.Text, out modifier);
         }
 
         internal void DisplayHelp()
@@ -157,10 +157,10 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             {
                 // Element 0 of each option is read. The resource string is expected to contain {0}
                 // for the select statement and {1} for the step-name column.
-                string selectStatement = mPluginSpecificOptions.GetValString("SelectSQLStatement", 0);
-                string stepNameColumn = mPluginSpecificOptions.GetValString("StepNameColumn", 0);
+                string selectStatement = mPluginSpecificOptions.GetValString(LegacySourceConstants.SelectSQLStatementLookup, 0);
+                string stepNameColumn = mPluginSpecificOptions.GetValString(LegacySourceConstants.StepColumnNameLookup, 0);
                 object language = null;
-                string summary = mEngine.GetResourceString("LEGACY_PL_PLUGIN", "DB_PLUGIN_OPTIONS_SUMMARY", "", out language);
+                string summary = mEngine.GetResourceString(LegacySourceConstants.SectionName, "DB_PLUGIN_OPTIONS_SUMMARY", "", out language);
                 // The current culture is used because the summary is shown to the user.
                 summary = string.Format(System.Globalization.CultureInfo.CurrentCulture, summary, selectStatement, stepNameColumn);
                 return summary;
@@ -545,21 +545,21 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
         /// </summary>
         private void CopyDataFromPropertyObjectToControl()
         {
-            string selectSQLStatement = mPluginSpecificOptions.GetValString("SelectSQLStatement", 0);
+            string selectSQLStatement = mPluginSpecificOptions.GetValString(LegacySourceConstants.SelectSQLStatementLookup, 0);
             SQLSelectStatementTextBox.Text = selectSQLStatement;
 
-            string stepNameColumn = mPluginSpecificOptions.GetValString("StepNameColumn", 0);
+            string stepNameColumn = mPluginSpecificOptions.GetValString(LegacySourceConstants.StepColumnNameLookup, 0);
             StepColNameTextBox.Text = stepNameColumn;
 
             // The stored number is truncated to an int. NumericUpDown.Value throws if it is
             // outside the control's 0 to 1024 range.
-            int maxColumnSize = (int)mPluginSpecificOptions.GetValNumber("MaxColumnSize", 0);
+            int maxColumnSize = (int)mPluginSpecificOptions.GetValNumber(LegacySourceConstants.MaxColumnSizeLookup, 0);
             MaxColNameSizeControl.Value = (decimal)maxColumnSize;
 
-            bool appendTypeName = mPluginSpecificOptions.GetValBoolean("AppendTypeName", 0);
+            bool appendTypeName = mPluginSpecificOptions.GetValBoolean(LegacySourceConstants.AppendTypeNameLookup, 0);
             AppendDataTypeCheckBox.Checked = appendTypeName;
 
-            PropertyObject colFilterCollection = mPluginSpecificOptions.GetPropertyObject("ColumnList", 0);
+            PropertyObject colFilterCollection = mPluginSpecificOptions.GetPropertyObject(LegacySourceConstants.ColumnListLookup, 0);
             int colFilterLength = colFilterCollection.GetNumElements();
 
             // ColumnList elements map field by field to ColFilter: ColumnName to ColName, Data to
@@ -567,9 +567,9 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             for (int i = 0; i < colFilterLength; i++)
             {
                 PropertyObject item = colFilterCollection.GetPropertyObjectByOffset(i, 0);
-                string colName = item.GetValString("ColumnName", 0);
-                string colValue = item.GetValString("Data", 0);
-                string colFormat = item.GetValString("FormatString", 0);
+                string colName = item.GetValString(LegacySourceConstants.ColumnNameInColumnListLookup, 0);
+                string colValue = item.GetValString(LegacySourceConstants.ColumnValueInColumnListLookup, 0);
+                string colFormat = item.GetValString(LegacySourceConstants.FormatInColumnListLookup, 0);
                 ColFilter colFilter = new ColFilter(colName, colValue, colFormat);
                 mColFilterList.Add(colFilter);
                 ListViewItem newListViewItem = new ListViewItem(colName);
@@ -588,7 +588,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             // This is set after the list is loaded. CheckedChanged fires only when the value
             // actually changes, enabling or disabling the filter group.
-            bool filterUsingColList = mPluginSpecificOptions.GetValBoolean("FilterUsingColumnList", 0);
+            bool filterUsingColList = mPluginSpecificOptions.GetValBoolean(LegacySourceConstants.FilterUsingColumnListLookup, 0);
             UseColFilteringCheckBox.Checked = filterUsingColList;
         }
 
@@ -597,23 +597,23 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
         /// </summary>
         private void CopyDataFromControlToPropertyObject()
         {
-            mPluginSpecificOptions.SetValString("SelectSQLStatement", 0, SQLSelectStatementTextBox.Text);
-            mPluginSpecificOptions.SetValString("StepNameColumn", 0, StepColNameTextBox.Text);
+            mPluginSpecificOptions.SetValString(LegacySourceConstants.SelectSQLStatementLookup, 0, SQLSelectStatementTextBox.Text);
+            mPluginSpecificOptions.SetValString(LegacySourceConstants.StepColumnNameLookup, 0, StepColNameTextBox.Text);
             // The control's value is a decimal with no decimal places, so the cast to int keeps
             // its full value.
-            mPluginSpecificOptions.SetValNumber("MaxColumnSize", 0, (int)MaxColNameSizeControl.Value);
-            mPluginSpecificOptions.SetValBoolean("AppendTypeName", 0, AppendDataTypeCheckBox.Checked);
-            mPluginSpecificOptions.SetValBoolean("FilterUsingColumnList", 0, UseColFilteringCheckBox.Checked);
-            PropertyObject colFilterCollection = mPluginSpecificOptions.GetPropertyObject("ColumnList", 0);
+            mPluginSpecificOptions.SetValNumber(LegacySourceConstants.MaxColumnSizeLookup, 0, (int)MaxColNameSizeControl.Value);
+            mPluginSpecificOptions.SetValBoolean(LegacySourceConstants.AppendTypeNameLookup, 0, AppendDataTypeCheckBox.Checked);
+            mPluginSpecificOptions.SetValBoolean(LegacySourceConstants.FilterUsingColumnListLookup, 0, UseColFilteringCheckBox.Checked);
+            PropertyObject colFilterCollection = mPluginSpecificOptions.GetPropertyObject(LegacySourceConstants.ColumnListLookup, 0);
             // Resize the stored array to exactly the dialog's row count, so cut rows do not remain
             // in the options and each offset below exists.
             colFilterCollection.SetNumElements(mColFilterList.Count, 0);
             for (int i = 0; i < mColFilterList.Count; i++)
             {
                 PropertyObject item = colFilterCollection.GetPropertyObjectByOffset(i, 0);
-                item.SetValString("ColumnName", 0, mColFilterList[i].ColName);
-                item.SetValString("Data", 0, mColFilterList[i].ColValue);
-                item.SetValString("FormatString", 0, mColFilterList[i].Format);
+                item.SetValString(LegacySourceConstants.ColumnNameInColumnListLookup, 0, mColFilterList[i].ColName);
+                item.SetValString(LegacySourceConstants.ColumnValueInColumnListLookup, 0, mColFilterList[i].ColValue);
+                item.SetValString(LegacySourceConstants.FormatInColumnListLookup, 0, mColFilterList[i].Format);
             }
         }
         #endregion

@@ -14,7 +14,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
         /// </summary>
         internal static string GetErrorDescription(Engine engine, string key, params object[] args)
         {
-            return MiscUtil.RStringFormat(engine, "LEGACY_PL_PLUGIN",
+            return MiscUtil.RStringFormat(engine, LegacySourceConstants.SectionName,
                                           key, args);
         }
     }

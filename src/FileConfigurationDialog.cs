@@ -70,7 +70,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia {
 
 		void Localize() {
 			Localizer localizer = new Localizer(mEngine);
-			localizer.LocalizeForm(this, "LEGACY_PL_PLUGIN", true);
+			localizer.LocalizeForm(this, LegacySourceConstants.SectionName, true);
 			LocalizeComboboxItems(this.DecimalPointComboBox);
 			LocalizeComboboxItems(this.StartMarkerNotFoundComboBox);
 		}
@@ -83,7 +83,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia {
 			int count = combobox.Items.Count;
 			for(int index = 0; index < count; index++) {
 				object found;
-				combobox.Items[index] = mEngine.GetResourceString("LEGACY_PL_PLUGIN", combobox.Items[index].ToString(), "", out found);
+				combobox.Items[index] = mEngine.GetResourceString(LegacySourceConstants.SectionName, combobox.Items[index].ToString(), "", out found);
 			}
 		}
 
@@ -104,16 +104,16 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia {
 
 		internal string PluginSpecificOptionSummary {
 			get {
-				string startMarkExprStatementString = mPluginSpecificOptions.GetValString("StartMarkerExpr", 0);
-				string endMarkerExprStatementString = mPluginSpecificOptions.GetValString("EndMarkerExpr", 0);
-				string skip =mPluginSpecificOptions.GetValString("Skip", 0);
+				string startMarkExprStatementString = mPluginSpecificOptions.GetValString(LegacySourceConstants.StartMarkerExprLookup, 0);
+				string endMarkerExprStatementString = mPluginSpecificOptions.GetValString(LegacySourceConstants.EndMarkerExprLookup, 0);
+				string skip =mPluginSpecificOptions.GetValString(LegacySourceConstants.SkipMarkerLookup, 0);
 				// An empty skip value is shown as a pair of quotes so the summary does not show a
 				// blank.
 				if (string.IsNullOrEmpty(skip)) {
 					skip = "\"\"";
 				}
 				object found = null;
-				string resFmtString = mEngine.GetResourceString("LEGACY_PL_PLUGIN", "FILE_PLUGIN_OPTIONS_SUMMARY", "", out found);
+				string resFmtString = mEngine.GetResourceString(LegacySourceConstants.SectionName, "FILE_PLUGIN_OPTIONS_SUMMARY", "", out found);
 				resFmtString = string.Format(System.Globalization.CultureInfo.CurrentCulture, resFmtString, startMarkExprStatementString, endMarkerExprStatementString, skip);
 				return resFmtString;
 			}
@@ -188,51 +188,51 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia {
 		}
 
 		void CopyDataFromPropertyObjectToControl() {
-			int decimalPoint = (int)mPluginSpecificOptions.GetValNumber("DecimalPoint", 0);
+			int decimalPoint = (int)mPluginSpecificOptions.GetValNumber(LegacySourceConstants.DecimalPointLookup, 0);
 			// The stored DecimalPoint is one-based while SelectedIndex is zero-based, so a stored
 			// 1 selects the first item. A stored value outside 1 to 4 gives an index the combo box
 			// cannot hold.
 			DecimalPointComboBox.SelectedIndex = decimalPoint - 1;
 
-			string startMarkerExpr = mPluginSpecificOptions.GetValString("StartMarkerExpr", 0);
+			string startMarkerExpr = mPluginSpecificOptions.GetValString(LegacySourceConstants.StartMarkerExprLookup, 0);
 			StartMarkerTextBox.Text = startMarkerExpr;
 
-			string endMarkerExpr = mPluginSpecificOptions.GetValString("EndMarkerExpr", 0);
+			string endMarkerExpr = mPluginSpecificOptions.GetValString(LegacySourceConstants.EndMarkerExprLookup, 0);
 			EndMarkerTextBox.Text = endMarkerExpr;
 
-			string skip = mPluginSpecificOptions.GetValString("Skip", 0);
+			string skip = mPluginSpecificOptions.GetValString(LegacySourceConstants.SkipMarkerLookup, 0);
 			SkipMarkerTextBox.Text = skip;
 
-			int startMarkerMissingAction = (int)mPluginSpecificOptions.GetValNumber("StartMarkerMissingAction", 0);
+			int startMarkerMissingAction = (int)mPluginSpecificOptions.GetValNumber(LegacySourceConstants.StartMarkerMissingActionLookup, 0);
 			// StartMarkerMissingAction is also one-based against the two-item list: 1 selects the
 			// first entry, 2 the second.
 			StartMarkerNotFoundComboBox.SelectedIndex = startMarkerMissingAction - 1;
 
-			bool mapCoumnsUsingFirstRow = mPluginSpecificOptions.GetValBoolean("MapColumnsUsingFirstRow", 0);
+			bool mapCoumnsUsingFirstRow = mPluginSpecificOptions.GetValBoolean(LegacySourceConstants.MapColumnsUsingFirstRowLookup, 0);
 			FirstRowSpecifiesStepProperty.Checked = mapCoumnsUsingFirstRow;
 
-			string columnMapping = mPluginSpecificOptions.GetValString("ColumnMapping", 0);
+			string columnMapping = mPluginSpecificOptions.GetValString(LegacySourceConstants.StepPropertyColumnMapLookup, 0);
 			StepPropertyMapTextBox.Text = columnMapping;
 		}
 
 		void CopyDataFromControlToPropertyObject() {
 			// Each index is written back plus one, mirroring the minus one on load, so a dialog
 			// opened and closed with OK leaves these numbers unchanged.
-			mPluginSpecificOptions.SetValNumber("DecimalPoint", 0, DecimalPointComboBox.SelectedIndex + 1);
-			mPluginSpecificOptions.SetValString("StartMarkerExpr", 0, StartMarkerTextBox.Text);
-			mPluginSpecificOptions.SetValString("EndMarkerExpr", 0, EndMarkerTextBox.Text);
-			mPluginSpecificOptions.SetValString("Skip", 0, SkipMarkerTextBox.Text);
-			mPluginSpecificOptions.SetValNumber("StartMarkerMissingAction", 0, StartMarkerNotFoundComboBox.SelectedIndex + 1);
-			mPluginSpecificOptions.SetValBoolean("MapColumnsUsingFirstRow", 0, FirstRowSpecifiesStepProperty.Checked);
-			mPluginSpecificOptions.SetValString("ColumnMapping", 0, StepPropertyMapTextBox.Text);
+			mPluginSpecificOptions.SetValNumber(LegacySourceConstants.DecimalPointLookup, 0, DecimalPointComboBox.SelectedIndex + 1);
+			mPluginSpecificOptions.SetValString(LegacySourceConstants.StartMarkerExprLookup, 0, StartMarkerTextBox.Text);
+			mPluginSpecificOptions.SetValString(LegacySourceConstants.EndMarkerExprLookup, 0, EndMarkerTextBox.Text);
+			mPluginSpecificOptions.SetValString(LegacySourceConstants.SkipMarkerLookup, 0, SkipMarkerTextBox.Text);
+			mPluginSpecificOptions.SetValNumber(LegacySourceConstants.StartMarkerMissingActionLookup, 0, StartMarkerNotFoundComboBox.SelectedIndex + 1);
+			mPluginSpecificOptions.SetValBoolean(LegacySourceConstants.MapColumnsUsingFirstRowLookup, 0, FirstRowSpecifiesStepProperty.Checked);
+			mPluginSpecificOptions.SetValString(LegacySourceConstants.StepPropertyColumnMapLookup, 0, StepPropertyMapTextBox.Text);
 
 			// Excel and CSV files always store DecimalPoint as 2 or 3, overwriting
 			// whatever the hidden combo box held; only TXT files keep the user's choice. With the
 			// four items, 2 is the second entry and 3 the third.
 			if(mLegacyFileType == LegacyFileType.Excel) {
-				mPluginSpecificOptions.SetValNumber("DecimalPoint", 0, 2);
+				mPluginSpecificOptions.SetValNumber(LegacySourceConstants.DecimalPointLookup, 0, 2);
 			} else if(mLegacyFileType == LegacyFileType.CSV) {
-				mPluginSpecificOptions.SetValNumber("DecimalPoint", 0, 3);
+				mPluginSpecificOptions.SetValNumber(LegacySourceConstants.DecimalPointLookup, 0, 3);
 			}
 		}
 

@@ -139,7 +139,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             propertyLoaderOverrideOptions.PropertyNotPresentInSourceAction          = PropertyNotPresentInSource.eLeaveUnchanged;
             // Steps are matched to source rows by name, so renaming a step breaks the link to its
             // imported values.
-            propertyLoaderOverrideOptions.StepUniqueId = "Step.Name";
+            propertyLoaderOverrideOptions.StepUniqueId = LegacySourceConstants.StepUniqueId;
         }
 
         /// <summary>

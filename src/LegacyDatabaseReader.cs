@@ -29,13 +29,13 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             int errorCode = 0;
             // One buffer is shared by every native call, so it holds the message of the call that
-            // failed. 1024 is only the starting capacity, and the builder grows past it.
-            StringBuilder errorBuffer = new StringBuilder(1024);
+            // failed. ERR_MSG_SIZE is only the starting capacity, and the builder grows past it.
+            StringBuilder errorBuffer = new StringBuilder(NativeMethods.ERR_MSG_SIZE);
 
             // The cast truncates toward zero, so 12.7 becomes 12. Validation has already rejected
             // values that truncate to zero or below, such as 0.5.
-            int maxColumnSize = (Int32)pluginSpecificOptions.GetValNumber("MaxColumnSize", 0);
-            string selectSqlStatement = pluginSpecificOptions.GetValString("SelectSQLStatement", 0);
+            int maxColumnSize = (Int32)pluginSpecificOptions.GetValNumber(LegacySourceConstants.MaxColumnSizeLookup, 0);
+            string selectSqlStatement = pluginSpecificOptions.GetValString(LegacySourceConstants.SelectSQLStatementLookup, 0);
 
             // This is evaluated again here because validation discards its own evaluated copy. The
             // expression is evaluated in the running sequence context, so it may refer to
@@ -48,7 +48,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             // This gets the same evaluation as the SQL statement. The evaluated text names the
             // column that is matched against step names.
-            string stepNameColumn = pluginSpecificOptions.GetValString("StepNameColumn", 0);
+            string stepNameColumn = pluginSpecificOptions.GetValString(LegacySourceConstants.StepColumnNameLookup, 0);
 
             if (!string.IsNullOrEmpty(stepNameColumn))
             {
@@ -56,7 +56,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
                 stepNameColumn = propertyLoaderContext.SequenceContext.AsPropertyObject().EvaluateEx(stepNameColumn, 2).GetValString("", 128);
             }
 
-            bool appendTypeName = pluginSpecificOptions.GetValBoolean("AppendTypeName", 0);
+            bool appendTypeName = pluginSpecificOptions.GetValBoolean(LegacySourceConstants.AppendTypeNameLookup, 0);
 
             string dataSourceInDatabase = string.Empty;
 
@@ -160,14 +160,14 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
         {
             // The same truncation applies here as during import, so any value below 1 after the
             // cast is rejected, including fractions such as 0.9.
-            int maxColumnSize = (Int32)pluginSpecificOptions.GetValNumber("MaxColumnSize", 0);
+            int maxColumnSize = (Int32)pluginSpecificOptions.GetValNumber(LegacySourceConstants.MaxColumnSizeLookup, 0);
             if (maxColumnSize <= 0)
             {
                 string errorMessage = ErrorStringHelper.GetErrorDescription(propertyLoaderContext.Engine, "MAX_COL_SIZE_INVALID");
                 throw new InvalidDataException(errorMessage);
             }
 
-            string sqlSelectStatement = pluginSpecificOptions.GetValString("SelectSQLStatement", 0);
+            string sqlSelectStatement = pluginSpecificOptions.GetValString(LegacySourceConstants.SelectSQLStatementLookup, 0);
 
             // An empty raw option skips evaluation and is caught by the emptiness check below.
             if (!string.IsNullOrEmpty(sqlSelectStatement))
@@ -184,7 +184,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
                 throw new InvalidDataException(errorMessage);
             }
 
-            string stepNameColumn = pluginSpecificOptions.GetValString("StepNameColumn", 0);
+            string stepNameColumn = pluginSpecificOptions.GetValString(LegacySourceConstants.StepColumnNameLookup, 0);
 
             if (!string.IsNullOrEmpty(stepNameColumn))
             {

@@ -32,8 +32,8 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             // later call therefore sees the expanded text and the macro is gone.
             ReplaceFileMacroInPluginSpecificOptions(pluginSpecificOptions, propertyLoaderContext.TargetSequenceFile);
 
-            string strStartMarkerExpr = pluginSpecificOptions.GetValString("StartMarkerExpr", 0);
-            string strEndMarkerExpr = pluginSpecificOptions.GetValString("EndMarkerExpr", 0);
+            string strStartMarkerExpr = pluginSpecificOptions.GetValString(LegacySourceConstants.StartMarkerExprLookup, 0);
+            string strEndMarkerExpr = pluginSpecificOptions.GetValString(LegacySourceConstants.EndMarkerExprLookup, 0);
 
             int err = 0;
             // The native side writes its error text into this buffer, so its capacity must match
@@ -61,10 +61,10 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
                         // A private clone per sequence keeps the <Sequence> substitution out of
                         // the shared options, so the next sequence still sees the macro.
                         PropertyObject tempPluginSpecificOptions = pluginSpecificOptions.Clone("", (int)(PropertyOptions.PropOption_CopyAllFlags | PropertyOptions.PropOption_DoNotShareProperties));
-                        string tempStartMarkerExpr = strStartMarkerExpr.Replace("<Sequence>", strSequenceName);
-                        tempPluginSpecificOptions.SetValString("StartMarkerExpr", 0, tempStartMarkerExpr);
-                        string tempEndMarkerExpr = strEndMarkerExpr.Replace("<Sequence>", strSequenceName);
-                        tempPluginSpecificOptions.SetValString("EndMarkerExpr", 0, tempEndMarkerExpr);
+                        string tempStartMarkerExpr = strStartMarkerExpr.Replace(LegacySourceConstants.SequenceMacro, strSequenceName);
+                        tempPluginSpecificOptions.SetValString(LegacySourceConstants.StartMarkerExprLookup, 0, tempStartMarkerExpr);
+                        string tempEndMarkerExpr = strEndMarkerExpr.Replace(LegacySourceConstants.SequenceMacro, strSequenceName);
+                        tempPluginSpecificOptions.SetValString(LegacySourceConstants.EndMarkerExprLookup, 0, tempEndMarkerExpr);
 
                         PropertyObject selectedProperties 
                             = MiscHelper.GetSelectedProperties(propertyLoaderContext, propertyLoaderGroup, sequenceLoader, -1, false);
@@ -156,15 +156,15 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             ReplaceFileMacroInPluginSpecificOptions(pluginSpecificOptions, propertyLoaderContext.TargetSequenceFile);
 
-            string strStartMarkerExpr = pluginSpecificOptions.GetValString("StartMarkerExpr", 0);
-            string strEndMarkerExpr = pluginSpecificOptions.GetValString("EndMarkerExpr", 0);
+            string strStartMarkerExpr = pluginSpecificOptions.GetValString(LegacySourceConstants.StartMarkerExprLookup, 0);
+            string strEndMarkerExpr = pluginSpecificOptions.GetValString(LegacySourceConstants.EndMarkerExprLookup, 0);
 
             int err = 0;
             StringBuilder sbErrMsg = new StringBuilder(NativeMethods.ERR_MSG_SIZE);
             
             // Items are gathered once per sequence only when a marker uses <Sequence>; otherwise
             // one pass runs with an empty sequence name.
-            if (strStartMarkerExpr.Contains(@"<Sequence>") || strEndMarkerExpr.Contains(@"<Sequence>"))
+            if (strStartMarkerExpr.Contains(LegacySourceConstants.SequenceMacro) || strEndMarkerExpr.Contains(LegacySourceConstants.SequenceMacro))
             {
                 int nSeqCount = propertyLoaderContext.TargetSequenceFile.NumSequences;                
 
@@ -177,10 +177,10 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
                     // The clone keeps the shared options unchanged between iterations, for the
                     // same reason as in Import.
                     PropertyObject tempPluginSpecificOptions = pluginSpecificOptions.Clone("", (int)(PropertyOptions.PropOption_CopyAllFlags | PropertyOptions.PropOption_DoNotShareProperties));
-                    string tempStartMarkerExpr = strStartMarkerExpr.Replace("<Sequence>", strSequenceName);
-                    tempPluginSpecificOptions.SetValString("StartMarkerExpr", 0, tempStartMarkerExpr);
-                    string tempEndMarkerExpr = strEndMarkerExpr.Replace("<Sequence>", strSequenceName);
-                    tempPluginSpecificOptions.SetValString("EndMarkerExpr", 0, tempEndMarkerExpr);
+                    string tempStartMarkerExpr = strStartMarkerExpr.Replace(LegacySourceConstants.SequenceMacro, strSequenceName);
+                    tempPluginSpecificOptions.SetValString(LegacySourceConstants.StartMarkerExprLookup, 0, tempStartMarkerExpr);
+                    string tempEndMarkerExpr = strEndMarkerExpr.Replace(LegacySourceConstants.SequenceMacro, strSequenceName);
+                    tempPluginSpecificOptions.SetValString(LegacySourceConstants.EndMarkerExprLookup, 0, tempEndMarkerExpr);
                     
                     err = NativeMethodsWrap.GetImportPropertyItemsForFile(propertyLoaderContext, 
                                                                    importPropertyItems, propertySourceGroups, 
@@ -209,13 +209,13 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             // Replace the <File> macro in the starttag/endtg expression strings
             string strSeqFileExpr = GetValueFileMacro(targetSequenceFile);
 
-            string strStartMarkerExpr = pluginSpecificOptions.GetValString("StartMarkerExpr", 0);
-            strStartMarkerExpr = strStartMarkerExpr.Replace("<File>", strSeqFileExpr);
-            pluginSpecificOptions.SetValString("StartMarkerExpr", 0, strStartMarkerExpr);
+            string strStartMarkerExpr = pluginSpecificOptions.GetValString(LegacySourceConstants.StartMarkerExprLookup, 0);
+            strStartMarkerExpr = strStartMarkerExpr.Replace(LegacySourceConstants.FileMacro, strSeqFileExpr);
+            pluginSpecificOptions.SetValString(LegacySourceConstants.StartMarkerExprLookup, 0, strStartMarkerExpr);
 
-            string strEndMarkerExpr = pluginSpecificOptions.GetValString("EndMarkerExpr", 0);
-            strEndMarkerExpr = strEndMarkerExpr.Replace("<File>", strSeqFileExpr);
-            pluginSpecificOptions.SetValString("EndMarkerExpr", 0, strEndMarkerExpr);
+            string strEndMarkerExpr = pluginSpecificOptions.GetValString(LegacySourceConstants.EndMarkerExprLookup, 0);
+            strEndMarkerExpr = strEndMarkerExpr.Replace(LegacySourceConstants.FileMacro, strSeqFileExpr);
+            pluginSpecificOptions.SetValString(LegacySourceConstants.EndMarkerExprLookup, 0, strEndMarkerExpr);
         }
 
         private static string GetFieldDelimiter(LegacyFileType legacyFileType)

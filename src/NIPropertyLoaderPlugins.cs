@@ -281,7 +281,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             propertyLoaderOverrideOptions.PropertyNotPresentInSourceAction = PropertyNotPresentInSource.Delete;
 
             // Steps are matched between source and destination by their name.
-            propertyLoaderOverrideOptions.StepUniqueId = "Step.Name";
+            propertyLoaderOverrideOptions.StepUniqueId = LegacySourceConstants.StepUniqueId;
         }
 
         /// <summary>
@@ -629,7 +629,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             // Steps are identified by name, so two steps with the same name cannot be told apart
             // in a match.
-            propertyLoaderOverrideOptions.StepUniqueId = "Step.Name";
+            propertyLoaderOverrideOptions.StepUniqueId = LegacySourceConstants.StepUniqueId;
         }
 
         /// <summary>
@@ -977,7 +977,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             propertyLoaderOverrideOptions.PropertyNotPresentInSourceAction = PropertyNotPresentInSource.Delete;
 
             // Steps are matched by name, as in the other file plug-ins.
-            propertyLoaderOverrideOptions.StepUniqueId = "Step.Name";
+            propertyLoaderOverrideOptions.StepUniqueId = LegacySourceConstants.StepUniqueId;
         }
 
         /// <summary>

@@ -80,7 +80,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             // The DLL path is relative to the plugin folder: one level up, then
             // StepTypes\Database.
-            string path = Path.Combine(pluginsDir, @"..\StepTypes\Database\TSDBComponents.dll");
+            string path = Path.Combine(pluginsDir, LegacySourceConstants.RelativePathToLegacyPropertyLoader);
             if (File.Exists(path))
             {
                 IntPtr hInstance = IntPtr.Zero;
