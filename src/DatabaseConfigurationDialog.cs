@@ -204,22 +204,21 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
         /// </summary>
         private void MarkerContextMenuStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            TextBox ColValue = ColValueTextBox;
             string str = e.ClickedItem.Text;
             // An empty box takes the marker as it is. A box holding exactly "" gets the marker
             // placed between the quotes. For example, "" with <File> becomes "<File>". Anything
             // else gets the marker inserted at the caret.
-            if (string.IsNullOrEmpty(ColValue.Text))
+            if (string.IsNullOrEmpty(ColValueTextBox.Text))
             {
-                ColValue.Text = str;
+                ColValueTextBox.Text = str;
             }
-            else if (MiscUtil.StringEqualsIgnoreCase("\"\"", ColValue.Text))
+            else if (MiscUtil.StringEqualsIgnoreCase("\"\"", ColValueTextBox.Text))
             {
-                ColValue.Text = "\"" + str + "\"";
+                ColValueTextBox.Text = "\"" + str + "\"";
             }
             else
             {
-                ColValue.Text = ColValue.Text.Insert(ColValue.SelectionStart, str);
+                ColValueTextBox.Text = ColValueTextBox.Text.Insert(ColValueTextBox.SelectionStart, str);
             }
         }
 
@@ -247,8 +246,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             // Tags hold plain integer strings, parsed with the invariant culture so the result
             // does not depend on the user's locale.
             Int32 number = Convert.ToInt32(e.ClickedItem.Tag.ToString(), System.Globalization.CultureInfo.InvariantCulture);
-            //need to cast the number to decimal
-            MaxColNameSizeControl.Value = (decimal)number;
+            MaxColNameSizeControl.Value = number;
         }
 
         #endregion
@@ -331,21 +329,20 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
         /// </summary>
         private void FormatContextMenuStrip_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
-            TextBox formatTextBox = FormatTextBox;
             // The Tag holds the format code to insert. The Text is only the label. For example,
             // the "Month 3 letters (Mar)" item inserts Mmm.
             string str = e.ClickedItem.Tag.ToString();
-            if (string.IsNullOrEmpty(formatTextBox.Text))
+            if (string.IsNullOrEmpty(FormatTextBox.Text))
             {
-                formatTextBox.Text = str;
+                FormatTextBox.Text = str;
             }
-            else if (MiscUtil.StringEqualsIgnoreCase("\"\"", formatTextBox.Text))
+            else if (MiscUtil.StringEqualsIgnoreCase("\"\"", FormatTextBox.Text))
             {
-                formatTextBox.Text = "\"" + str + "\"";
+                FormatTextBox.Text = "\"" + str + "\"";
             }
             else
             {
-                formatTextBox.Text = formatTextBox.Text.Insert(formatTextBox.SelectionStart, str);
+                FormatTextBox.Text = FormatTextBox.Text.Insert(FormatTextBox.SelectionStart, str);
             }
         }
         #endregion
@@ -554,7 +551,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             // The stored number is truncated to an int. NumericUpDown.Value throws if it is
             // outside the control's 0 to 1024 range.
             int maxColumnSize = (int)mPluginSpecificOptions.GetValNumber(LegacySourceConstants.MaxColumnSizeLookup, 0);
-            MaxColNameSizeControl.Value = (decimal)maxColumnSize;
+            MaxColNameSizeControl.Value = maxColumnSize;
 
             bool appendTypeName = mPluginSpecificOptions.GetValBoolean(LegacySourceConstants.AppendTypeNameLookup, 0);
             AppendDataTypeCheckBox.Checked = appendTypeName;

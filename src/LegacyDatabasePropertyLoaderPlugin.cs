@@ -59,12 +59,9 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             // The container is created empty here and named so that the options dialog and the
             // importer can find and fill fields such as StartMarkerExpr and EndMarkerExpr on it.
-            PropertyObject PluginSpecificOptions
-                    = propertyLoaderContext.Engine.NewPropertyObject(PropertyValueTypes.PropValType_Container,
-                                                                     false,
-                                                                     "NI_LegacyDatabaseImportOptions", 0);
-
-            return PluginSpecificOptions;
+            return propertyLoaderContext.Engine.NewPropertyObject(PropertyValueTypes.PropValType_Container,
+                                                                  false,
+                                                                  "NI_LegacyDatabaseImportOptions", 0);
         }
 
         /// <summary>

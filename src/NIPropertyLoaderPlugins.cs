@@ -30,17 +30,13 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
         {
             // Plug-ins are enumerated in the order they are added here: TXT, CSV, Excel, then
             // database.
-            IPropertyLoaderPlugin legacyTxtPropertyLoaderPlugin = new LegacyTxtPropertyLoaderPlugin();
-            mPropertyLoaderPlugins.Add(legacyTxtPropertyLoaderPlugin);
+            mPropertyLoaderPlugins.Add(new LegacyTxtPropertyLoaderPlugin());
 
-            IPropertyLoaderPlugin legacyCsvPropertyLoaderPlugin = new LegacyCsvPropertyLoaderPlugin();
-            mPropertyLoaderPlugins.Add(legacyCsvPropertyLoaderPlugin);
+            mPropertyLoaderPlugins.Add(new LegacyCsvPropertyLoaderPlugin());
 
-            IPropertyLoaderPlugin legacyExcelPropertyLoaderPlugin = new LegacyExcelPropertyLoaderPlugin();
-            mPropertyLoaderPlugins.Add(legacyExcelPropertyLoaderPlugin);
+            mPropertyLoaderPlugins.Add(new LegacyExcelPropertyLoaderPlugin());
 
-            IPropertyLoaderPlugin legacyDatabasePropertyLoaderPlugin = new LegacyDatabasePropertyLoaderPlugin();
-            mPropertyLoaderPlugins.Add(legacyDatabasePropertyLoaderPlugin);
+            mPropertyLoaderPlugins.Add(new LegacyDatabasePropertyLoaderPlugin());
         }
 
         #endregion
@@ -166,11 +162,9 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             }
 
             // Create a new property object to return
-            PropertyObject pluginSpecificOptions = propertyLoaderContext.Engine.NewPropertyObject(PropertyValueTypes.PropValType_NamedType, false, "NI_LegacyFileImportOptions", 0);
-
             // A new object of the named type is returned on each call, so callers never share
             // option state through it.
-            return pluginSpecificOptions;
+            return propertyLoaderContext.Engine.NewPropertyObject(PropertyValueTypes.PropValType_NamedType, false, "NI_LegacyFileImportOptions", 0);
         }
 
         /// <summary>
@@ -517,9 +511,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             }
 
             // Create a new property object to return
-            PropertyObject pluginSpecificOptions = propertyLoaderContext.Engine.NewPropertyObject(PropertyValueTypes.PropValType_NamedType, false, "NI_LegacyFileImportOptions", 0);
-
-            return pluginSpecificOptions;
+            return propertyLoaderContext.Engine.NewPropertyObject(PropertyValueTypes.PropValType_NamedType, false, "NI_LegacyFileImportOptions", 0);
         }
 
         /// <summary>
@@ -866,9 +858,7 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             }
 
             // Create a new property object to return
-            PropertyObject pluginSpecificOptions = propertyLoaderContext.Engine.NewPropertyObject(PropertyValueTypes.PropValType_NamedType, false, "NI_LegacyFileImportOptions", 0);
-
-            return pluginSpecificOptions;
+            return propertyLoaderContext.Engine.NewPropertyObject(PropertyValueTypes.PropValType_NamedType, false, "NI_LegacyFileImportOptions", 0);
         }
 
         /// <summary>

@@ -18,20 +18,17 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
     {
         internal static int GetImportPropertyItemsForFile(PropertyLoaderContext propertyLoaderContext, ImportPropertyItems importPropertyItems, PropertySourceGroups propertySourceGroups, PropertyObject pluginSpecificOptions, string fieldDelimiter, string sequenceName, StringBuilder errMsg)
         {
-            int result = CallFunctionInTSDBComponents(() => GetImportPropertyItemsForFileInternal(propertyLoaderContext, importPropertyItems, propertySourceGroups, pluginSpecificOptions, fieldDelimiter, sequenceName, errMsg));
-            return result;
+            return CallFunctionInTSDBComponents(() => GetImportPropertyItemsForFileInternal(propertyLoaderContext, importPropertyItems, propertySourceGroups, pluginSpecificOptions, fieldDelimiter, sequenceName, errMsg));
         }
 
         internal static int DoImportFromFile(PropertyLoaderContext propertyLoaderContext, bool useSequenceDefaultValues, SequenceFile seqFile, Sequence sequence, PropertyObject pluginSpecificOptions, PropertyObject selectedProperties, ImportOptions importOptions, string fieldDelimiter, StringBuilder errMsg)
         {
-            int result = CallFunctionInTSDBComponents(() => DoImportFromFileInternal(propertyLoaderContext, useSequenceDefaultValues, seqFile, sequence, pluginSpecificOptions, selectedProperties, importOptions, fieldDelimiter, errMsg));
-            return result;
+            return CallFunctionInTSDBComponents(() => DoImportFromFileInternal(propertyLoaderContext, useSequenceDefaultValues, seqFile, sequence, pluginSpecificOptions, selectedProperties, importOptions, fieldDelimiter, errMsg));
         }
 
         internal static int DoImportFromDatabase(PropertyLoaderContext propertyLoaderContext, bool useSequenceDefaultValues, SequenceFile seqFile, Sequence sequence, PropertyObject pluginSpecificOptions, PropertyObject selectedProperties, ImportOptions importOptions, string stepColumnName, string sqlSelectStatement, string sequenceFileName, StringBuilder errMsg)
         {
-            int result = CallFunctionInTSDBComponents(() => DoImportFromDatabaseInternal(propertyLoaderContext, useSequenceDefaultValues, seqFile, sequence, pluginSpecificOptions, selectedProperties, importOptions, stepColumnName, sqlSelectStatement, sequenceFileName, errMsg));
-            return result;
+            return CallFunctionInTSDBComponents(() => DoImportFromDatabaseInternal(propertyLoaderContext, useSequenceDefaultValues, seqFile, sequence, pluginSpecificOptions, selectedProperties, importOptions, stepColumnName, sqlSelectStatement, sequenceFileName, errMsg));
         }
 
         private static int GetImportPropertyItemsForFileInternal(PropertyLoaderContext propertyLoaderContext, ImportPropertyItems importPropertyItems, PropertySourceGroups propertySourceGroups, PropertyObject pluginSpecificOptions, string fieldDelimiter, string sequenceName, StringBuilder errMsg)
@@ -86,15 +83,14 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
                 IntPtr hInstance = IntPtr.Zero;
                 try
                 {
-                    hInstance = NationalInstruments.TestStand.Utility.Win32.LoadLibrary(path);
+                    hInstance = Win32.LoadLibrary(path);
 
-                    T result = function.Invoke();
-                    return result;
+                    return function.Invoke();
                 }
                 finally
                 {
                     if (hInstance != IntPtr.Zero)
-                        NationalInstruments.TestStand.Utility.Win32.FreeLibrary(hInstance);
+                        Win32.FreeLibrary(hInstance);
                 }
             }
             // Database driver for the plugin is missing, just return default value.
