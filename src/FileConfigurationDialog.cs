@@ -156,10 +156,10 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia {
 
 		void StartMarkerExprBrowse_Click(object sender, EventArgs e) {
 			string exprText;
-			int bIsValidExpr, validStatementType;
+			int exprType, exprSource;
 			// The text is replaced only when the browse dialog returns true, so cancelling it
 			// keeps the current expression.
-			bool browseOk = mEngine.DisplayBrowseExprDialogEx("", mSequenceContext.AsPropertyObject(), StartMarkerTextBox.Text, 0, 0, "", 0, out exprText, out bIsValidExpr, out validStatementType);
+			bool browseOk = mEngine.DisplayBrowseExprDialogEx("", mSequenceContext.AsPropertyObject(), StartMarkerTextBox.Text, 0, 0, "", 0, out exprText, out exprType, out exprSource);
 			if(browseOk) {
 				StartMarkerTextBox.Text = exprText;
 			}
@@ -167,8 +167,8 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia {
 
 		void EndMarkerExprBrowse_Click(object sender, EventArgs e) {
 			string exprText;
-			int bIsValidExpr, validStatementType;
-			bool browseOk = mEngine.DisplayBrowseExprDialogEx("", mSequenceContext.AsPropertyObject(), EndMarkerTextBox.Text, 0, 0, "", 0, out exprText, out bIsValidExpr, out validStatementType);
+			int exprType, exprSource;
+			bool browseOk = mEngine.DisplayBrowseExprDialogEx("", mSequenceContext.AsPropertyObject(), EndMarkerTextBox.Text, 0, 0, "", 0, out exprText, out exprType, out exprSource);
 			if(browseOk) {
 				EndMarkerTextBox.Text = exprText;
 			}
@@ -208,8 +208,8 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia {
 			// first entry, 2 the second.
 			StartMarkerNotFoundComboBox.SelectedIndex = startMarkerMissingAction - 1;
 
-			bool mapCoumnsUsingFirstRow = mPluginSpecificOptions.GetValBoolean(LegacySourceConstants.MapColumnsUsingFirstRowLookup, 0);
-			FirstRowSpecifiesStepProperty.Checked = mapCoumnsUsingFirstRow;
+			bool mapColumnsUsingFirstRow = mPluginSpecificOptions.GetValBoolean(LegacySourceConstants.MapColumnsUsingFirstRowLookup, 0);
+			FirstRowSpecifiesStepProperty.Checked = mapColumnsUsingFirstRow;
 
 			string columnMapping = mPluginSpecificOptions.GetValString(LegacySourceConstants.StepPropertyColumnMapLookup, 0);
 			StepPropertyMapTextBox.Text = columnMapping;
@@ -244,10 +244,10 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia {
 		/// </summary>
 		void HideDecimalPointIfNecessary() {
 			if(mLegacyFileType == LegacyFileType.CSV || mLegacyFileType == LegacyFileType.Excel) {
-				int vertOffset = DecimalPointComboBox.Location.Y;
+				int decimalPointLocation = DecimalPointComboBox.Location.Y;
 				int startMarkerLocation = StartMarkerTextBox.Location.Y;
 
-				int offset = (startMarkerLocation - vertOffset);
+				int offset = (startMarkerLocation - decimalPointLocation);
 				foreach(Control control in Controls) {
 					control.Location = new Point(control.Location.X, control.Location.Y - offset);
 				}

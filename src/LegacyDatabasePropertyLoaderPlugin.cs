@@ -81,10 +81,10 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             // The dialog is built only to compute the summary text and is never shown; the using
             // block disposes its window resources right away.
-            using (DatabaseConfigurationDialog dbtf = new DatabaseConfigurationDialog(propertyLoaderContext.SequenceContext,
+            using (DatabaseConfigurationDialog dcd = new DatabaseConfigurationDialog(propertyLoaderContext.SequenceContext,
                                                                                       pluginSpecificOptions))
             {
-                strPluginSpecificOptionSummary = dbtf.PluginSpecificOptionSummary;
+                strPluginSpecificOptionSummary = dcd.PluginSpecificOptionSummary;
             }
 
             return strPluginSpecificOptionSummary;
@@ -104,10 +104,10 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             // A dialog instance is needed only because it owns the help display; disposing it
             // afterwards frees the form even though it was never shown.
-            using (DatabaseConfigurationDialog dbtf = new DatabaseConfigurationDialog(propertyLoaderContext.SequenceContext,
+            using (DatabaseConfigurationDialog dcd = new DatabaseConfigurationDialog(propertyLoaderContext.SequenceContext,
                                                                                       pluginSpecificOptions))
             {
-                dbtf.DisplayHelp();
+                dcd.DisplayHelp();
             }
         }
 
@@ -154,33 +154,33 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             if (options == null)
                 throw new ArgumentNullException("options");
 
-            using (DatabaseConfigurationDialog dbtf = new DatabaseConfigurationDialog(propertyLoaderContext.SequenceContext,
+            using (DatabaseConfigurationDialog dcd = new DatabaseConfigurationDialog(propertyLoaderContext.SequenceContext,
                                                                                       options))
             {
                 // A zero main window handle means no host window is available, so the dialog is
                 // shown without an owner.
                 if (propertyLoaderContext.Engine.AppMainHwnd == 0)
                 {
-                    dbtf.ShowDialog();
+                    dcd.ShowDialog();
                 }
                 else
                 {
                     // Centering on the parent only takes effect when an owner window is passed to
                     // ShowDialog.
-                    dbtf.StartPosition = FormStartPosition.CenterParent;
+                    dcd.StartPosition = FormStartPosition.CenterParent;
                     // The host window is wrapped as a NativeWindow so that it can act as the
                     // dialog's owner and keep the dialog modal to the host.
-                    NativeWindow hwnd = MiscHelper.GetWindowFromHost(propertyLoaderContext.Engine.AppMainHwnd);
+                    NativeWindow nativeWindow = MiscHelper.GetWindowFromHost(propertyLoaderContext.Engine.AppMainHwnd);
 
                     try
                     {
-                        dbtf.ShowDialog(hwnd);
+                        dcd.ShowDialog(nativeWindow);
                     }
                     finally
                     {
                         // The handle is only released, not destroyed, because the window belongs
                         // to the host; this runs even if the dialog throws.
-                        hwnd.ReleaseHandle();
+                        nativeWindow.ReleaseHandle();
                     }
                 }
             }

@@ -75,9 +75,9 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             // The count is read once and reused by the removal loop below, so both loops cover the
             // same groups.
-            int loaderGroup = sequenceFileLoader.PropertyLoaderGroups.Count;
+            int loaderGroupCount = sequenceFileLoader.PropertyLoaderGroups.Count;
 
-            for (int i = 0; i < loaderGroup; i++)
+            for (int i = 0; i < loaderGroupCount; i++)
             {
                 PropertyLoaderGroup propertyLoaderGroup = sequenceFileLoader.PropertyLoaderGroups[i];
                 int loaderCount = propertyLoaderGroup.SequenceLoaders.Count;
@@ -137,15 +137,15 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
 
             // Groups are removed from the highest index down so that each removal leaves the lower
             // indexes valid. With 3 groups, indexes 2, 1 and 0 are removed in that order.
-            for (int i = loaderGroup - 1; i >= 0; i--)
+            for (int i = loaderGroupCount - 1; i >= 0; i--)
             {
                 sequenceFileLoader.PropertyLoaderGroups.Remove(i);
             }
 
             // The change count is raised only for a tool-driven sequence file import. This marks
             // the target file as modified after its groups are cleared.
-            bool resetChangeCount = propertyLoaderContext.IsUsingTool && propertyLoaderContext.Operation == Operation.ImportSequenceFile;
-            if(resetChangeCount)
+            bool shouldMarkAsModifiedManually = propertyLoaderContext.IsUsingTool && propertyLoaderContext.Operation == Operation.ImportSequenceFile;
+            if(shouldMarkAsModifiedManually)
             {
                 propertyLoaderContext.TargetSequenceFile.IncChangeCount();
             }

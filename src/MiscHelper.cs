@@ -156,8 +156,8 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
                 else
                 {
                     var targetPathDisplayName = propertyLoaderContext.TargetSequenceFile.AsPropertyObjectFile().DisplayName;
-                    var currentSequecePath = propertyLoaderContext.SequenceContext.SequenceFile.AsPropertyObjectFile().DisplayName;
-                    sameSeqNameAndPath = MiscUtil.StringEqualsIgnoreCase(currentSequecePath, targetPathDisplayName);
+                    var currentSequencePath = propertyLoaderContext.SequenceContext.SequenceFile.AsPropertyObjectFile().DisplayName;
+                    sameSeqNameAndPath = MiscUtil.StringEqualsIgnoreCase(currentSequencePath, targetPathDisplayName);
                 }
 
                 bool sameSeqName = MiscUtil.StringEqualsIgnoreCase(sequenceLoader.Sequence.Name,
