@@ -31,11 +31,8 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
             // Plug-ins are enumerated in the order they are added here: TXT, CSV, Excel, then
             // database.
             mPropertyLoaderPlugins.Add(new LegacyTxtPropertyLoaderPlugin());
-
             mPropertyLoaderPlugins.Add(new LegacyCsvPropertyLoaderPlugin());
-
             mPropertyLoaderPlugins.Add(new LegacyExcelPropertyLoaderPlugin());
-
             mPropertyLoaderPlugins.Add(new LegacyDatabasePropertyLoaderPlugin());
         }
 
@@ -161,7 +158,6 @@ namespace NationalInstruments.TestStand.PropertyLoader.DorraVia
                 throw new ArgumentNullException("propertyLoaderContext");
             }
 
-            // Create a new property object to return
             // A new object of the named type is returned on each call, so callers never share
             // option state through it.
             return propertyLoaderContext.Engine.NewPropertyObject(PropertyValueTypes.PropValType_NamedType, false, "NI_LegacyFileImportOptions", 0);
